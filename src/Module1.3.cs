@@ -30,7 +30,7 @@ using System.Windows.Forms;
                 std.BufferHandle* end = (std.BufferHandle*)last;
                 while (element != end)
                 {
-                    bde(element);
+                    DestroyBuffer(element);
                     element = (std.BufferHandle*)((byte*)element + BufferHandleSize);
                 }
                 *(int*)((byte*)vector + 8) -= BufferHandleSize;
@@ -219,7 +219,7 @@ using System.Windows.Forms;
         {
             while (first != last)
             {
-                bdv(first, value);
+                bdd(first, value);
                 first = (std.BufferHandle*)((byte*)first + BufferHandleSize);
             }
         }
@@ -351,8 +351,12 @@ using System.Windows.Forms;
             Module1.hInstance = hInstance;
 
             // Windows Forms expects the UI thread to be single-threaded apartment, for example for
-            // the clipboard, drag-and-drop and common dialogs.
-            System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+            // the clipboard, drag-and-drop and common dialogs. A thread that already runs can't
+            // change it under Mono, so only a thread that isn't STA yet is asked to.
+            if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
+            {
+                System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+            }
             // An empty name gives the invariant culture, and false ignores the user's overrides.
             // Number and date formatting therefore does not depend on the machine's regional
             // settings.
@@ -540,7 +544,7 @@ using System.Windows.Forms;
             {
                 return 0;
             }
-            return (uint)((*(int*)((byte*)block + 12) - first) >> 2);
+            return (uint)((*(int*)((byte*)block + 8) - first) >> 2);
         }
 
         internal static unsafe std.kd* EndPointerIterator(std.VariableBlock* block, std.kd* iterator)
@@ -563,18 +567,18 @@ using System.Windows.Forms;
             {
                 return 0;
             }
-            return (uint)((*(int*)((byte*)block + 8) - first) >> 2);
+            return (uint)((*(int*)((byte*)block + 12) - first) >> 2);
         }
 
         internal static unsafe std.StringPool** FillPointerRange(std.VariableBlock* block, std.StringPool** pointer, uint count, std.StringPool** value)
         {
             std.StringPool** cursor = pointer;
-            // The value is read again for every slot, and count pointer-sized slots are written.
-            // With a count of 0, pointer itself is returned.
+            // The value is read again for every slot, and count 4-byte slots are written, as the
+            // native layout keeps addresses in 32 bits. With a count of 0, pointer itself is returned.
             for (uint remaining = count; remaining > 0u; remaining--)
             {
-                *cursor = *value;
-                cursor++;
+                *(int*)cursor = *(int*)value;
+                cursor = (std.StringPool**)((byte*)cursor + 4);
             }
             // The returned address is count * 4 bytes past pointer. For example, count 3 returns
             // pointer + 12.

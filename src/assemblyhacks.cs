@@ -194,11 +194,11 @@ public class ThumbNailButton : Button
 	}
 	public void ClearToBlack()
 	{
-		Color col = Color.Green;
+		Color col = Color.Black;
 		this.ForeColor = col;
 	}
 	/// <summary>
-	/// True only while ForeColor is yellow; ClearToBlack sets green, so after it this returns
+	/// True only while ForeColor is yellow; ClearToBlack sets black, so after it this returns
 	/// false.
 	/// </summary>
 	public bool IsSet()
