@@ -220,7 +220,7 @@ internal partial class Module1
         uint count = 0;
         for (int pass = 0; pass < 2; pass++)
         {
-            if (pass == 1 && count > 0u)
+            if (pass == 1)
             {
                 AllocateFt(keys, count);
                 AllocateFt(values, count);
