@@ -75,7 +75,7 @@ internal partial class Module1 {
     internal static unsafe std.NativePairOps* AssignFx(std.NativePairOps* target, std.NativePairOps* source) {
         return target;
     }
-    internal static unsafe uint GetCount(std.PointerVector* vector) {
+    internal static unsafe uint GetCapacity(std.PointerVector* vector) {
         uint first = (uint)(*(int*)((nint)vector + 4));
         int count;
         if (first == 0u) {
@@ -726,7 +726,7 @@ internal partial class Module1 {
                 }
             }
             quotedLength = pos - valueStart;
-            if (*(sbyte*)(pos + (nint)pszString) != 34) {
+            if (quotedLength > 0 && *(sbyte*)(pos + (nint)pszString) != 34) {
                 quotedLength = quotedLength - 1;
             }
             strncpy(pszValue, (sbyte*)(valueStart + (nint)pszString), (uint)quotedLength);

@@ -37,7 +37,7 @@ using System.Windows.Forms;
             }
         }
 
-        internal static unsafe uint GetCount(std.ObjectRef* vector)
+        internal static unsafe uint GetCapacity(std.ObjectRef* vector)
         {
             int first = *(int*)((byte*)vector + 4);
             // Storage that was never allocated reports 0 instead of taking a difference against a

@@ -95,7 +95,7 @@ public class TextureNameEditor : FileNameEditor, IDisposable
 	}
 	protected virtual void Dispose(bool disposing)
 	{
-		if (this.myDialog != null)
+		if (disposing && this.myDialog != null)
 		{
 			dialogs.Remove(this.myDialog);
 			this.myDialog = null;

@@ -22,6 +22,7 @@ public unsafe class PointerBitActorTests
         Assert.Equal((int)first + 4, (int)start);
         Assert.Equal(new[] { 1, 1, 5 }, new[] { Field(first, 0), Field(first, 4), Field(first, 8) });
         Assert.Equal(3u, Module1.GetVectorSize(vector));
+        Assert.Equal(4u, Module1.GetCapacity(vector));
         std.VectorIterator* begin = (std.VectorIterator*)New(8), end = (std.VectorIterator*)New(8);
         Module1.MakeVectorRange(vector, begin);
         Module1.MakeIteratorRange(vector, end);

@@ -16,6 +16,10 @@ public unsafe class SettingsTests
         Assert.True(Module1.GetNextKey(line, index, key) && Module1.GetNextValue(line, index, value));
         Assert.Equal(("name", "my stone"), (new string(key), new string(value)));
         Assert.False(Module1.GetNextKey(line, index, key));
+        sbyte* open = Text("diffuse = \"");
+        *index = 0;
+        Assert.True(Module1.GetNextKey(open, index, key) && Module1.GetNextValue(open, index, value));
+        Assert.Equal("", new string(value));
     }
 
     [Fact]

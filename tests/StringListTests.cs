@@ -9,6 +9,7 @@ public unsafe class StringListTests
     {
         std.ObjectRef* list = List("short", LongA);
         Assert.Equal(2u, Module1.GetFtCount(list));
+        Assert.Equal(3u, Module1.GetCapacity((std.ObjectRef*)Range(28, 2, 3)));
         Assert.Equal(LongA, At(list, 1));
         std.l* begin = (std.l*)New(8), end = (std.l*)New(8);
         Module1.BeginIterator(list, begin);
