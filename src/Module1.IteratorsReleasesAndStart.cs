@@ -170,7 +170,7 @@ using System.Windows.Forms;
             int offset = (int)((byte*)dest - (byte*)first);
             for (std.BufferHandle* source = first; source != last; source = (std.BufferHandle*)((byte*)source + BufferHandleSize))
             {
-                bdv((std.BufferHandle*)((byte*)source + offset), source);
+                CopyBuffer((std.BufferHandle*)((byte*)source + offset), source);
             }
             return result;
         }
@@ -179,7 +179,7 @@ using System.Windows.Forms;
         {
             for (std.BufferHandle* element = first; element != last; element = (std.BufferHandle*)((byte*)element + BufferHandleSize))
             {
-                bdv(element, value);
+                CopyBuffer(element, value);
             }
         }
 
@@ -195,7 +195,7 @@ using System.Windows.Forms;
             while (source != first)
             {
                 source = (std.BufferHandle*)((byte*)source - BufferHandleSize);
-                bgs((std.BufferHandle*)((byte*)source + offset), source);
+                SwapBuffers((std.BufferHandle*)((byte*)source + offset), source);
             }
             return result;
         }
@@ -219,7 +219,7 @@ using System.Windows.Forms;
         {
             while (first != last)
             {
-                bdd(first, value);
+                ConstructBuffer(first, value);
                 first = (std.BufferHandle*)((byte*)first + BufferHandleSize);
             }
         }
@@ -236,15 +236,15 @@ using System.Windows.Forms;
 
         internal static unsafe void ConstructAt(std.RecordView* allocator, std.BufferHandle* pointer, std.BufferHandle* value)
         {
-            // If bdd throws, constructed stays false and the finally block frees the storage at
-            // pointer before the exception keeps going. A null pointer skips construction and is
-            // treated as success.
+            // If ConstructBuffer throws, constructed stays false and the finally block frees the
+            // storage at pointer before the exception keeps going. A null pointer skips construction
+            // and is treated as success.
             bool constructed = false;
             try
             {
                 if (pointer != null)
                 {
-                    bdd(pointer, value);
+                    ConstructBuffer(pointer, value);
                 }
                 constructed = true;
             }
@@ -266,7 +266,7 @@ using System.Windows.Forms;
         {
             while (first != last)
             {
-                bdv(dest, first);
+                CopyBuffer(dest, first);
                 dest = (std.BufferHandle*)((byte*)dest + BufferHandleSize);
                 first = (std.BufferHandle*)((byte*)first + BufferHandleSize);
             }
@@ -279,7 +279,7 @@ using System.Windows.Forms;
             {
                 last = (std.BufferHandle*)((byte*)last - BufferHandleSize);
                 dest = (std.BufferHandle*)((byte*)dest - BufferHandleSize);
-                bgs(dest, last);
+                SwapBuffers(dest, last);
             }
             return dest;
         }
@@ -291,7 +291,7 @@ using System.Windows.Forms;
             {
                 if (pointer != null)
                 {
-                    bdd(pointer, value);
+                    ConstructBuffer(pointer, value);
                 }
                 constructed = true;
             }
@@ -306,14 +306,14 @@ using System.Windows.Forms;
 
         internal static unsafe void SwapElements(std.BufferHandle* left, std.BufferHandle* right)
         {
-            bgs(left, right);
+            SwapBuffers(left, right);
         }
 
         internal static unsafe void* ReleaseResource(std.FrameVector* resource, uint flags)
         {
             // The contents are always torn down. Bit 0 of flags also decides whether the object's
             // own storage is freed. The same address is returned either way.
-            bdm(resource);
+            ClearFrames(resource);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)resource);
@@ -323,7 +323,7 @@ using System.Windows.Forms;
 
         internal static unsafe void* ReleaseWorld(World* world, uint flags)
         {
-            bhb(world);
+            DestroyWorld(world);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)world);
@@ -333,7 +333,7 @@ using System.Windows.Forms;
 
         internal static unsafe void* ReleaseModelFrame(ModelFrame* mframe, uint flags)
         {
-            bha(mframe);
+            DestroyModelFrame(mframe);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)mframe);
@@ -427,7 +427,7 @@ using System.Windows.Forms;
             // The bit index at offset 8 should lie in 0 to 31. C# uses only the low 5 bits of a
             // shift count on uint, so 32 would test bit 0.
             uint mask = 1u << *(int*)((byte*)reference + 8);
-            return (*(uint*)aoe(reference) & mask) != 0;
+            return (*(uint*)GetReferencedWord(reference) & mask) != 0;
         }
 
         internal static unsafe std.kn* CopyBitIterator(std.kn* target, std.kn* source)
@@ -483,11 +483,11 @@ using System.Windows.Forms;
 
         internal static unsafe void DestroyActorRange(std.kj* actors, ActorSelectedList* first, ActorSelectedList* last)
         {
-            // Each entry from first up to, but not including, last is destroyed in turn by bgw.
-            // The storage itself stays allocated.
+            // Each entry from first up to, but not including, last is destroyed in turn by
+            // DestroyActorEntry. The storage itself stays allocated.
             for (ActorSelectedList* entry = first; entry != last; entry = (ActorSelectedList*)((byte*)entry + ActorEntrySize))
             {
-                bgw(entry);
+                DestroyActorEntry(entry);
             }
         }
 
@@ -527,12 +527,12 @@ using System.Windows.Forms;
             }
             *(int*)iterator = (int)header;
 
-            // The bit count at offset 0 then moves the iterator on through apt. A count of 0
-            // leaves it at bit 0 of the first word.
+            // The bit count at offset 0 then moves the iterator on through AdvanceBitPosition. A
+            // count of 0 leaves it at bit 0 of the first word.
             uint size = *(uint*)header;
             if (0u < size)
             {
-                apt((std.kq*)iterator, (int)size);
+                AdvanceBitPosition((std.kq*)iterator, (int)size);
             }
             return iterator;
         }
@@ -732,7 +732,7 @@ using System.Windows.Forms;
 
         internal static unsafe std.kn* AdvanceBitIterator(std.kn* iterator, int offset)
         {
-            apt((std.kq*)iterator, offset);
+            AdvanceBitPosition((std.kq*)iterator, offset);
             return iterator;
         }
 

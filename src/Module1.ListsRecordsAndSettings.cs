@@ -8,7 +8,7 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe HashKey* CopyHashKey(HashKey* target, HashKey* source) {
         *(int*)target = *(int*)source;
-        bdv((std.BufferHandle*)((nint)target + 4), (std.BufferHandle*)((nint)source + 4));
+        CopyBuffer((std.BufferHandle*)((nint)target + 4), (std.BufferHandle*)((nint)source + 4));
         return target;
     }
     [System.Runtime.CompilerServices.SpecialName]

@@ -102,21 +102,21 @@ internal partial class Module1
         *(int*)((byte*)target + 24) = capacity;
     }
 
-    internal static unsafe void bdd(std.BufferHandle* target, std.BufferHandle* source)
+    internal static unsafe void ConstructBuffer(std.BufferHandle* target, std.BufferHandle* source)
     {
         ConstructText(target, GetBufferText(source));
     }
 
-    internal static unsafe void bdv(std.BufferHandle* target, std.BufferHandle* source)
+    internal static unsafe void CopyBuffer(std.BufferHandle* target, std.BufferHandle* source)
     {
         if (target != source)
         {
             DestroyBuffer(target);
-            bdd(target, source);
+            ConstructBuffer(target, source);
         }
     }
 
-    internal static unsafe void bgs(std.BufferHandle* left, std.BufferHandle* right)
+    internal static unsafe void SwapBuffers(std.BufferHandle* left, std.BufferHandle* right)
     {
         byte* saved = stackalloc byte[BufferHandleSize];
         Buffer.MemoryCopy(left, saved, BufferHandleSize, BufferHandleSize);
@@ -163,14 +163,14 @@ internal partial class Module1
     }
 
     /// <summary>Moves a bit iterator by offset bits, a word (4 bytes) for every 32.</summary>
-    internal static unsafe void apt(std.kq* iterator, int offset)
+    internal static unsafe void AdvanceBitPosition(std.kq* iterator, int offset)
     {
         int bit = *(int*)((byte*)iterator + 8) + offset;
         *(int*)((byte*)iterator + 4) += (bit >> 5) * 4;
         *(int*)((byte*)iterator + 8) = bit & 31;
     }
 
-    internal static unsafe uint* aoe(std.kl* reference)
+    internal static unsafe uint* GetReferencedWord(std.kl* reference)
     {
         if (*(int*)reference == 0)
         {
@@ -179,7 +179,7 @@ internal partial class Module1
         return (uint*)*(int*)((byte*)reference + 4);
     }
 
-    internal static unsafe void bdm(std.FrameVector* frames)
+    internal static unsafe void ClearFrames(std.FrameVector* frames)
     {
         delete((void*)*(int*)((byte*)frames + 4));
         ResetFt((std.ObjectRef*)frames);

@@ -2,15 +2,15 @@
 // releases. The engine's objects here own nothing more to free, so each teardown does nothing.
 internal partial class Module1
 {
-    internal static unsafe void bgw(ActorSelectedList* entry)
+    internal static unsafe void DestroyActorEntry(ActorSelectedList* entry)
     {
     }
 
-    internal static unsafe void bhb(World* world)
+    internal static unsafe void DestroyWorld(World* world)
     {
     }
 
-    internal static unsafe void bha(ModelFrame* mframe)
+    internal static unsafe void DestroyModelFrame(ModelFrame* mframe)
     {
     }
 }
