@@ -49,7 +49,7 @@ using System.Windows.Forms;
             return (uint)((*(int*)((byte*)vector + 12) - first) / BufferHandleSize);
         }
 
-        internal static unsafe std.l* BeginIterator(std.ObjectRef* vector, std.l* iterator)
+        internal static unsafe std.StringIterator* BeginIterator(std.ObjectRef* vector, std.StringIterator* iterator)
         {
             // Iterator layout: the owning container at offset 0 and the element address at offset
             // 4. The owner slot is cleared first and set only after the first-not-past-last check.
@@ -64,7 +64,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe std.l* EndIterator(std.ObjectRef* vector, std.l* iterator)
+        internal static unsafe std.StringIterator* EndIterator(std.ObjectRef* vector, std.StringIterator* iterator)
         {
             int last = *(int*)((byte*)vector + 8);
             *(int*)iterator = 0;
@@ -82,7 +82,7 @@ using System.Windows.Forms;
             return *((byte*)sentry + 4) != 0;
         }
 
-        internal static unsafe std.l* InitIterator(std.l* iterator, std.BufferHandle* pointer, std._Container_base* container)
+        internal static unsafe std.StringIterator* InitIterator(std.StringIterator* iterator, std.BufferHandle* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             // The pointer may equal the end address, so that a one-past-the-end iterator is
@@ -97,7 +97,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe int IteratorDistance(std.l* iterator, std.ae* right)
+        internal static unsafe int IteratorDistance(std.StringIterator* iterator, std.StringConstIterator* right)
         {
             int owner = *(int*)iterator;
             // Only iterators with the same nonzero owner can be compared. A cleared iterator
@@ -111,7 +111,7 @@ using System.Windows.Forms;
             return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)right + 4)) / BufferHandleSize;
         }
 
-        internal static unsafe bool ConstNotEquals(std.ae* iterator, std.ae* right)
+        internal static unsafe bool ConstNotEquals(std.StringConstIterator* iterator, std.StringConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -121,7 +121,7 @@ using System.Windows.Forms;
             return *(int*)((byte*)iterator + 4) != *(int*)((byte*)right + 4);
         }
 
-        internal static unsafe std.ae* InitConstIterator(std.ae* iterator, std.BufferHandle* pointer, std._Container_base* container)
+        internal static unsafe std.StringConstIterator* InitConstIterator(std.StringConstIterator* iterator, std.BufferHandle* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -133,7 +133,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe int ConstDistance(std.ae* iterator, std.ae* right)
+        internal static unsafe int ConstDistance(std.StringConstIterator* iterator, std.StringConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -143,7 +143,7 @@ using System.Windows.Forms;
             return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)right + 4)) / BufferHandleSize;
         }
 
-        internal static unsafe bool ConstEquals(std.ae* iterator, std.ae* right)
+        internal static unsafe bool ConstEquals(std.StringConstIterator* iterator, std.StringConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -380,7 +380,7 @@ using System.Windows.Forms;
             return (Light**)((int)(position * 4u) + *(int*)((byte*)lights + 4));
         }
 
-        internal static unsafe std.kb* BeginActorIterator(std.kj* actors, std.kb* iterator)
+        internal static unsafe std.ActorSelectionIterator* BeginActorIterator(std.ActorSelection* actors, std.ActorSelectionIterator* iterator)
         {
             int first = *(int*)((byte*)actors + 4);
             *(int*)iterator = 0;
@@ -393,7 +393,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe uint ActorCount(std.kj* actors)
+        internal static unsafe uint ActorCount(std.ActorSelection* actors)
         {
             int first = *(int*)((byte*)actors + 4);
             if (first == 0)
@@ -405,7 +405,7 @@ using System.Windows.Forms;
             return (uint)((*(int*)((byte*)actors + 8) - first) / ActorEntrySize);
         }
 
-        internal static unsafe ActorSelectedList* ActorAt(std.kj* actors, uint position)
+        internal static unsafe ActorSelectedList* ActorAt(std.ActorSelection* actors, uint position)
         {
             int first = *(int*)((byte*)actors + 4);
             // With 44-byte entries, index 2 lies 88 bytes past the first entry. Index 2 is
@@ -422,7 +422,7 @@ using System.Windows.Forms;
             return *(uint*)header;
         }
 
-        internal static unsafe bool TestBit(std.kl* reference)
+        internal static unsafe bool TestBit(std.BitReference* reference)
         {
             // The bit index at offset 8 should lie in 0 to 31. C# uses only the low 5 bits of a
             // shift count on uint, so 32 would test bit 0.
@@ -430,7 +430,7 @@ using System.Windows.Forms;
             return (*(uint*)GetReferencedWord(reference) & mask) != 0;
         }
 
-        internal static unsafe std.kn* CopyBitIterator(std.kn* target, std.kn* source)
+        internal static unsafe std.BitIterator* CopyBitIterator(std.BitIterator* target, std.BitIterator* source)
         {
             *(int*)target = 0;
             *(int*)((byte*)target + 4) = *(int*)((byte*)source + 4);
@@ -458,7 +458,7 @@ using System.Windows.Forms;
             return target;
         }
 
-        internal static unsafe uint ActorCapacity(std.kj* actors)
+        internal static unsafe uint ActorCapacity(std.ActorSelection* actors)
         {
             int first = *(int*)((byte*)actors + 4);
             if (first == 0)
@@ -468,7 +468,7 @@ using System.Windows.Forms;
             return (uint)((*(int*)((byte*)actors + 12) - first) / ActorEntrySize);
         }
 
-        internal static unsafe std.kb* EndActorIterator(std.kj* actors, std.kb* iterator)
+        internal static unsafe std.ActorSelectionIterator* EndActorIterator(std.ActorSelection* actors, std.ActorSelectionIterator* iterator)
         {
             int last = *(int*)((byte*)actors + 8);
             *(int*)iterator = 0;
@@ -481,7 +481,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe void DestroyActorRange(std.kj* actors, ActorSelectedList* first, ActorSelectedList* last)
+        internal static unsafe void DestroyActorRange(std.ActorSelection* actors, ActorSelectedList* first, ActorSelectedList* last)
         {
             // Each entry from first up to, but not including, last is destroyed in turn by
             // DestroyActorEntry. The storage itself stays allocated.
@@ -491,7 +491,7 @@ using System.Windows.Forms;
             }
         }
 
-        internal static unsafe std.kn* BeginBitIterator(std.ContainerHeader* header, std.kn* iterator)
+        internal static unsafe std.BitIterator* BeginBitIterator(std.ContainerHeader* header, std.BitIterator* iterator)
         {
             // The iterator starts at bit 0 of the first word, so this word pointer must not lie
             // past the last word.
@@ -511,7 +511,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe std.kn* BeginBitIteratorFilled(std.ContainerHeader* header, std.kn* iterator)
+        internal static unsafe std.BitIterator* BeginBitIteratorFilled(std.ContainerHeader* header, std.BitIterator* iterator)
         {
             int words = *(int*)((byte*)header + 8);
             if ((uint)words > (uint)*(int*)((byte*)header + 12))
@@ -547,7 +547,7 @@ using System.Windows.Forms;
             return (uint)((*(int*)((byte*)block + 8) - first) >> 2);
         }
 
-        internal static unsafe std.kd* EndPointerIterator(std.VariableBlock* block, std.kd* iterator)
+        internal static unsafe std.SlotIterator* EndPointerIterator(std.VariableBlock* block, std.SlotIterator* iterator)
         {
             int last = *(int*)((byte*)block + 8);
             *(int*)iterator = 0;
@@ -590,7 +590,7 @@ using System.Windows.Forms;
             return target;
         }
 
-        internal static unsafe std.kb* InitActorIterator(std.kb* iterator, ActorSelectedList* pointer, std._Container_base* container)
+        internal static unsafe std.ActorSelectionIterator* InitActorIterator(std.ActorSelectionIterator* iterator, ActorSelectedList* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -602,7 +602,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe uint GetBitMask(std.kl* reference)
+        internal static unsafe uint GetBitMask(std.BitReference* reference)
         {
             // For example, bit index 5 gives mask 0x20.
             return 1u << *(int*)((byte*)reference + 8);
@@ -621,7 +621,7 @@ using System.Windows.Forms;
             return target;
         }
 
-        internal static unsafe std.kl* ToBitReference(std.kn* iterator, std.kl* reference)
+        internal static unsafe std.BitReference* ToBitReference(std.BitIterator* iterator, std.BitReference* reference)
         {
             *(int*)reference = 0;
             *(int*)((byte*)reference + 4) = *(int*)((byte*)iterator + 4);
@@ -640,7 +640,7 @@ using System.Windows.Forms;
             return reference;
         }
 
-        internal static unsafe std.kf* BeginWordIterator(std.BufferHeader* buffer, std.kf* iterator)
+        internal static unsafe std.WordIterator* BeginWordIterator(std.BufferHeader* buffer, std.WordIterator* iterator)
         {
             int first = *(int*)((byte*)buffer + 4);
             *(int*)iterator = 0;
@@ -653,7 +653,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe std.kd* BeginPointerIterator(std.VariableBlock* block, std.kd* iterator)
+        internal static unsafe std.SlotIterator* BeginPointerIterator(std.VariableBlock* block, std.SlotIterator* iterator)
         {
             int first = *(int*)((byte*)block + 4);
             *(int*)iterator = 0;
@@ -666,7 +666,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe int ActorDistance(std.kb* iterator, std.kx* right)
+        internal static unsafe int ActorDistance(std.ActorSelectionIterator* iterator, std.ActorSelectionConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -676,7 +676,7 @@ using System.Windows.Forms;
             return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)right + 4)) / ActorEntrySize;
         }
 
-        internal static unsafe std.kx* InitActorConstIterator(std.kx* iterator, ActorSelectedList* pointer, std._Container_base* container)
+        internal static unsafe std.ActorSelectionConstIterator* InitActorConstIterator(std.ActorSelectionConstIterator* iterator, ActorSelectedList* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -688,7 +688,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe std.kl* AssignFromBitReference(std.kl* target, std.ks* right)
+        internal static unsafe std.BitReference* AssignFromBitReference(std.BitReference* target, std.ks* right)
         {
             *(int*)target = 0;
             *(int*)((byte*)target + 4) = *(int*)((byte*)right + 4);
@@ -717,7 +717,7 @@ using System.Windows.Forms;
             return (uint)(((*(int*)((byte*)reference + 4) - first) >> 2) * 32 + bit);
         }
 
-        internal static unsafe std.kn* InitBitIterator(std.kn* iterator, uint* pointer, std.ContainerHeader* owner)
+        internal static unsafe std.BitIterator* InitBitIterator(std.BitIterator* iterator, uint* pointer, std.ContainerHeader* owner)
         {
             *(int*)iterator = 0;
             *(int*)((byte*)iterator + 4) = (int)pointer;
@@ -730,20 +730,20 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe std.kn* AdvanceBitIterator(std.kn* iterator, int offset)
+        internal static unsafe std.BitIterator* AdvanceBitIterator(std.BitIterator* iterator, int offset)
         {
             AdvanceBitPosition((std.kq*)iterator, offset);
             return iterator;
         }
 
-        internal static unsafe int BitDistance(std.kn* iterator, std.kq* right)
+        internal static unsafe int BitDistance(std.BitIterator* iterator, std.kq* right)
         {
             // The distance in bits counts whole words times 32, then corrects for both bit
             // offsets. For example, word 3 bit 4 against word 1 bit 30 gives 2 * 32 - 30 + 4 = 38.
             return ((*(int*)((byte*)iterator + 4) - *(int*)((byte*)right + 4)) >> 2) * 32 - *(int*)((byte*)right + 8) + *(int*)((byte*)iterator + 8);
         }
 
-        internal static unsafe std.kd* InitPointerIterator(std.kd* iterator, std.StringPool** pointer, std._Container_base* container)
+        internal static unsafe std.SlotIterator* InitPointerIterator(std.SlotIterator* iterator, std.StringPool** pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -755,7 +755,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe int PointerDistance(std.kd* iterator, std.ky* right)
+        internal static unsafe int PointerDistance(std.SlotIterator* iterator, std.SlotConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -771,13 +771,13 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe uint GetHashSeed(std.kj* actors)
+        internal static unsafe uint GetHashSeed(std.ActorSelection* actors)
         {
             // Always returns the same constant, whatever the container.
             return 97612893u;
         }
 
-        internal static unsafe void DeallocateActors(std.lc* allocator, ActorSelectedList* pointer, uint count)
+        internal static unsafe void DeallocateActors(std.ActorSelectionAllocator* allocator, ActorSelectedList* pointer, uint count)
         {
             // The count is not used. The whole block starting at pointer is freed at once.
             delete((void*)pointer);
@@ -797,7 +797,7 @@ using System.Windows.Forms;
             return (count + 31u) >> 5;
         }
 
-        internal static unsafe std.kf* EndWordIterator(std.BufferHeader* buffer, std.kf* iterator)
+        internal static unsafe std.WordIterator* EndWordIterator(std.BufferHeader* buffer, std.WordIterator* iterator)
         {
             int last = *(int*)((byte*)buffer + 8);
             *(int*)iterator = 0;
@@ -841,7 +841,7 @@ using System.Windows.Forms;
             delete((void*)pointer);
         }
 
-        internal static unsafe int ConstActorDistance(std.kx* iterator, std.kx* right)
+        internal static unsafe int ConstActorDistance(std.ActorSelectionConstIterator* iterator, std.ActorSelectionConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -883,7 +883,7 @@ using System.Windows.Forms;
             return ((*(int*)((byte*)reference + 4) - *(int*)((byte*)right + 4)) >> 2) * 32 - *(int*)((byte*)right + 8) + *(int*)((byte*)reference + 8);
         }
 
-        internal static unsafe std.ky* InitPointerConstIterator(std.ky* iterator, std.StringPool** pointer, std._Container_base* container)
+        internal static unsafe std.SlotConstIterator* InitPointerConstIterator(std.SlotConstIterator* iterator, std.StringPool** pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -895,7 +895,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe int ConstPointerDistance(std.ky* iterator, std.ky* right)
+        internal static unsafe int ConstPointerDistance(std.SlotConstIterator* iterator, std.SlotConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -905,7 +905,7 @@ using System.Windows.Forms;
             return (*(int*)((byte*)iterator + 4) - *(int*)((byte*)right + 4)) >> 2;
         }
 
-        internal static unsafe std.kf* InitWordIterator(std.kf* iterator, uint* pointer, std._Container_base* container)
+        internal static unsafe std.WordIterator* InitWordIterator(std.WordIterator* iterator, uint* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -923,7 +923,7 @@ using System.Windows.Forms;
             return reference;
         }
 
-        internal static unsafe uint GetAllocatorId(std.lc* allocator)
+        internal static unsafe uint GetAllocatorId(std.ActorSelectionAllocator* allocator)
         {
             return 97612893u;
         }
@@ -941,7 +941,7 @@ using System.Windows.Forms;
             return reference;
         }
 
-        internal static unsafe std.lf* InitWordConstIterator(std.lf* iterator, uint* pointer, std._Container_base* container)
+        internal static unsafe std.WordConstIterator* InitWordConstIterator(std.WordConstIterator* iterator, uint* pointer, std._Container_base* container)
         {
             *(int*)iterator = 0;
             if (container == null || (uint)*(int*)((byte*)container + 4) > (uint)pointer || (uint)pointer > (uint)*(int*)((byte*)container + 8))
@@ -953,7 +953,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe bool WordConstNotEquals(std.lf* iterator, std.lf* right)
+        internal static unsafe bool WordConstNotEquals(std.WordConstIterator* iterator, std.WordConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)
@@ -969,7 +969,7 @@ using System.Windows.Forms;
             return iterator;
         }
 
-        internal static unsafe bool WordConstEquals(std.lf* iterator, std.lf* right)
+        internal static unsafe bool WordConstEquals(std.WordConstIterator* iterator, std.WordConstIterator* right)
         {
             int owner = *(int*)iterator;
             if (owner == 0 || owner != *(int*)right)

@@ -170,7 +170,7 @@ internal partial class Module1
         *(int*)((byte*)iterator + 8) = bit & 31;
     }
 
-    internal static unsafe uint* GetReferencedWord(std.kl* reference)
+    internal static unsafe uint* GetReferencedWord(std.BitReference* reference)
     {
         if (*(int*)reference == 0)
         {

@@ -41,7 +41,13 @@ namespace std
     internal struct _Unchanged_checked_iterator_base_type_tag { }
     internal struct _Undefined_move_tag { }
     internal struct ActorIterator { }
+    internal struct ActorSelection { }
+    internal struct ActorSelectionAllocator { }
+    internal struct ActorSelectionConstIterator { }
+    internal struct ActorSelectionIterator { }
     internal struct AllocatorHint { }
+    internal struct BitIterator { }
+    internal struct BitReference { }
     internal struct BufferHandle { }
     internal struct BufferHeader { }
     internal struct CheckedIterator { }
@@ -64,8 +70,14 @@ namespace std
     internal struct runtime_error { }
     internal struct ShaderVarAllocator { }
     internal struct SlotAllocator { }
+    internal struct SlotConstIterator { }
+    internal struct SlotIterator { }
+    internal struct StringConstIterator { }
+    internal struct StringIterator { }
     internal struct StringPool { }
     internal struct ValueCell { }
+    internal struct WordConstIterator { }
+    internal struct WordIterator { }
 
     /// <summary>The slot list behind PropertyHelper.currentVars: first, last and end of storage.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 16)]
@@ -78,24 +90,12 @@ namespace std
 
     internal struct VectorConstIterator { }
     internal struct VectorIterator { }
-    internal struct ae { }
     internal struct iz { }
-    internal struct kb { }
-    internal struct kd { }
-    internal struct kf { }
-    internal struct kj { }
-    internal struct kl { }
-    internal struct kn { }
     internal struct ko { }
     internal struct kq { }
     internal struct ks { }
     internal struct kt { }
-    internal struct kx { }
-    internal struct ky { }
-    internal struct l { }
     internal struct lb { }
-    internal struct lc { }
     internal struct le { }
-    internal struct lf { }
     internal struct lg { }
 }

@@ -41,10 +41,10 @@ public unsafe class PointerBitActorTests
         Assert.Equal(0, Field((void*)block->first, 8));
         Assert.Equal(2u, Module1.PointerCount(block));
         Assert.Equal(4u, Module1.PointerCapacity(block));
-        std.kd* begin = (std.kd*)New(8), end = (std.kd*)New(8);
+        std.SlotIterator* begin = (std.SlotIterator*)New(8), end = (std.SlotIterator*)New(8);
         Module1.BeginPointerIterator(block, begin);
         Module1.EndPointerIterator(block, end);
-        Assert.Equal(2, Module1.PointerDistance(end, (std.ky*)begin));
+        Assert.Equal(2, Module1.PointerDistance(end, (std.SlotConstIterator*)begin));
         Assert.Throws<InvalidOperationException>(() => Module1.AllocateAa(block, 1073741824u));
     }
 
@@ -58,11 +58,11 @@ public unsafe class PointerBitActorTests
         words[1] = 1u << 7;
         Field(bits, 8) = (int)words;
         Field(bits, 12) = Field(bits, 16) = (int)words + 8;
-        std.kn* filled = (std.kn*)New(12), iterator = (std.kn*)New(12);
+        std.BitIterator* filled = (std.BitIterator*)New(12), iterator = (std.BitIterator*)New(12);
         Module1.BeginBitIteratorFilled(bits, filled);
         Assert.Equal(((int)words + 4, 8), (Field(filled, 4), Field(filled, 8)));
 
-        std.kl* reference = (std.kl*)New(12);
+        std.BitReference* reference = (std.BitReference*)New(12);
         Func<int, bool> testBit = offset =>
         {
             Module1.ToBitReference(Module1.AdvanceBitIterator(iterator, offset), reference);
@@ -88,15 +88,15 @@ public unsafe class PointerBitActorTests
     [Fact]
     public void ActorListsCountReachMeasureAndDestroy()
     {
-        std.kj* actors = (std.kj*)Range(44, 2, 3);
+        std.ActorSelection* actors = (std.ActorSelection*)Range(44, 2, 3);
         Assert.Equal(2u, Module1.ActorCount(actors));
         Assert.Equal(3u, Module1.ActorCapacity(actors));
         Assert.Equal(Field(actors, 4) + 44, (int)Module1.ActorAt(actors, 1));
         Assert.Throws<ArgumentException>(() => Module1.ActorAt(actors, 2));
-        std.kb* begin = (std.kb*)New(8), end = (std.kb*)New(8);
+        std.ActorSelectionIterator* begin = (std.ActorSelectionIterator*)New(8), end = (std.ActorSelectionIterator*)New(8);
         Module1.BeginActorIterator(actors, begin);
         Module1.EndActorIterator(actors, end);
-        Assert.Equal(2, Module1.ActorDistance(end, (std.kx*)begin));
+        Assert.Equal(2, Module1.ActorDistance(end, (std.ActorSelectionConstIterator*)begin));
         Module1.DestroyActorRange(actors, (ActorSelectedList*)Field(actors, 4), (ActorSelectedList*)Field(actors, 8));
 
         std.AllocatorHint* lights = (std.AllocatorHint*)Range(4, 2, 2);

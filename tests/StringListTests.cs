@@ -11,10 +11,10 @@ public unsafe class StringListTests
         Assert.Equal(2u, Module1.GetFtCount(list));
         Assert.Equal(3u, Module1.GetCapacity((std.ObjectRef*)Range(28, 2, 3)));
         Assert.Equal(LongA, At(list, 1));
-        std.l* begin = (std.l*)New(8), end = (std.l*)New(8);
+        std.StringIterator* begin = (std.StringIterator*)New(8), end = (std.StringIterator*)New(8);
         Module1.BeginIterator(list, begin);
         Module1.EndIterator(list, end);
-        Assert.Equal(2, Module1.IteratorDistance(end, (std.ae*)begin));
+        Assert.Equal(2, Module1.IteratorDistance(end, (std.StringConstIterator*)begin));
 
         std.ObjectRef* other = List(LongB, "x");
         std.BufferHandle* first = (std.BufferHandle*)Field(list, 4), last = (std.BufferHandle*)Field(list, 8);
@@ -56,10 +56,10 @@ public unsafe class StringListTests
     {
         std.ObjectRef* list = List("a", "b"), other = List("c");
         Assert.Throws<ArgumentException>(() => Module1.GetElementAt(list, 2));
-        std.l* end = (std.l*)New(8);
-        std.ae* begin = (std.ae*)New(8);
+        std.StringIterator* end = (std.StringIterator*)New(8);
+        std.StringConstIterator* begin = (std.StringConstIterator*)New(8);
         Module1.EndIterator(list, end);
-        Module1.BeginIterator(other, (std.l*)begin);
+        Module1.BeginIterator(other, (std.StringIterator*)begin);
         Assert.Throws<ArgumentException>(() => Module1.IteratorDistance(end, begin));
         Exception error = Assert.Throws<InvalidOperationException>(() => Module1.AllocateFt(list, 153391690u));
         Assert.Equal("vector<T> too long", error.Message);
