@@ -72,7 +72,7 @@ internal partial class Module1 {
         return (byte)empty != 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.NativePairOps* AssignFx(std.NativePairOps* target, std.NativePairOps* source) {
+    internal static unsafe std.NativePairOps* AssignPairOps(std.NativePairOps* target, std.NativePairOps* source) {
         return target;
     }
     internal static unsafe uint GetCapacity(std.PointerVector* vector) {
@@ -85,7 +85,7 @@ internal partial class Module1 {
         }
         return (uint)count;
     }
-    internal static unsafe std.VectorIterator* MakeIteratorRange(std.PointerVector* vector, std.VectorIterator* result) {
+    internal static unsafe std.VectorIterator* EndVectorIterator(std.PointerVector* vector, std.VectorIterator* result) {
         ShaderVar** last = (ShaderVar**)*(int*)((nint)vector + 8);
         *(int*)result = 0;
         if (!((uint)(*(int*)((nint)vector + 4)) <= (nuint)(nint)last)) {
@@ -369,7 +369,7 @@ internal partial class Module1 {
     internal static unsafe sbyte* GetLogicErrorText(std.logic_error* error) {
         return GetBufferText((std.BufferHandle*)((nint)error + 12));
     }
-    internal static unsafe std.VectorIterator* MakeVectorRange(std.PointerVector* vector, std.VectorIterator* result) {
+    internal static unsafe std.VectorIterator* BeginVectorIterator(std.PointerVector* vector, std.VectorIterator* result) {
         ShaderVar** first = (ShaderVar**)*(int*)((nint)vector + 4);
         *(int*)result = 0;
         if (!((nuint)(nint)first <= (uint)(*(int*)((nint)vector + 8)))) {
@@ -463,7 +463,7 @@ internal partial class Module1 {
             } while ((nint)current != (nint)_Last);
         }
     }
-    internal static unsafe void DestroyAxRange(std.BufferHandle* _First, std.BufferHandle* _Last, std.RecordView* _Al) {
+    internal static unsafe void DestroyRecordRange(std.BufferHandle* _First, std.BufferHandle* _Last, std.RecordView* _Al) {
         std.BufferHandle* current = _First;
         if ((nint)_First != (nint)_Last) {
             do {
@@ -472,27 +472,27 @@ internal partial class Module1 {
             } while ((nint)current != (nint)_Last);
         }
     }
-    internal static unsafe void DeallocateAx(std.RecordView* allocator, std.BufferHandle* _Ptr, uint count) {
+    internal static unsafe void DeallocateRecords(std.RecordView* allocator, std.BufferHandle* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.ObjectRef* ResetFt(std.ObjectRef* list) {
+    internal static unsafe std.ObjectRef* ResetStringList(std.ObjectRef* list) {
         *(int*)((nint)list + 4) = 0;
         *(int*)((nint)list + 8) = 0;
         *(int*)((nint)list + 12) = 0;
         return list;
     }
-    internal static unsafe std.RecordAllocator* ReturnHdRef(std.RecordAllocator* result, std.RecordView* _Al) {
+    internal static unsafe std.RecordAllocator* ReturnRecordAllocator(std.RecordAllocator* result, std.RecordView* _Al) {
         return result;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.RecordView* AssignAy(std.RecordView* target, std.RecordView* source) {
+    internal static unsafe std.RecordView* AssignRecordView(std.RecordView* target, std.RecordView* source) {
         return target;
     }
-    internal static unsafe std.RecordView* GetAy(std.RecordView* allocator) {
+    internal static unsafe std.RecordView* GetRecordView(std.RecordView* allocator) {
         return allocator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool AllocateFt(std.ObjectRef* list, uint _Capacity) {
+    internal static unsafe bool AllocateStringList(std.ObjectRef* list, uint _Capacity) {
         *(int*)((nint)list + 4) = 0;
         *(int*)((nint)list + 8) = 0;
         *(int*)((nint)list + 12) = 0;
@@ -508,14 +508,14 @@ internal partial class Module1 {
         *(int*)((nint)list + 12) = (int)((int)_Capacity * 28 + (nint)storage);
         return true;
     }
-    internal static unsafe uint GetFtMaxSize(std.ObjectRef* list) {
+    internal static unsafe uint GetStringListMaxSize(std.ObjectRef* list) {
         return 153391689u;
     }
-    internal static unsafe uint GetAyMaxSize(std.RecordView* allocator) {
+    internal static unsafe uint GetRecordViewMaxSize(std.RecordView* allocator) {
         return 153391689u;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ValueCell* AssignBcValue(std.ValueCell* target, std.ValueCell* source) {
+    internal static unsafe std.ValueCell* AssignValueCell(std.ValueCell* target, std.ValueCell* source) {
         return target;
     }
     internal static unsafe std.BufferHandle* GetElementAt(std.ObjectRef* list, uint _Pos) {
@@ -525,7 +525,7 @@ internal partial class Module1 {
         }
         return (std.BufferHandle*)((int)(_Pos * 28u) + *(int*)((nint)list + 4));
     }
-    internal static unsafe uint GetFtCount(std.ObjectRef* list) {
+    internal static unsafe uint GetStringCount(std.ObjectRef* list) {
         uint first = (uint)(*(int*)((nint)list + 4));
         int count;
         if (first == 0u) {
@@ -535,24 +535,24 @@ internal partial class Module1 {
         }
         return (uint)count;
     }
-    internal static unsafe std.VariableBlock* ResetAa(std.VariableBlock* block) {
+    internal static unsafe std.VariableBlock* ResetVariableBlock(std.VariableBlock* block) {
         *(int*)((nint)block + 4) = 0;
         *(int*)((nint)block + 8) = 0;
         *(int*)((nint)block + 12) = 0;
         return block;
     }
-    internal static unsafe std.SlotAllocator* ReturnHiRef(std.SlotAllocator* result, std.NativeRangeOps* _Al) {
+    internal static unsafe std.SlotAllocator* ReturnSlotAllocator(std.SlotAllocator* result, std.NativeRangeOps* _Al) {
         return result;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.NativeRangeOps* AssignHj(std.NativeRangeOps* target, std.NativeRangeOps* source) {
+    internal static unsafe std.NativeRangeOps* AssignRangeOps(std.NativeRangeOps* target, std.NativeRangeOps* source) {
         return target;
     }
-    internal static unsafe std.NativeRangeOps* GetHj(std.NativeRangeOps* allocator) {
+    internal static unsafe std.NativeRangeOps* GetRangeOps(std.NativeRangeOps* allocator) {
         return allocator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool AllocateAa(std.VariableBlock* block, uint _Capacity) {
+    internal static unsafe bool AllocateVariableBlock(std.VariableBlock* block, uint _Capacity) {
         *(int*)((nint)block + 4) = 0;
         *(int*)((nint)block + 8) = 0;
         *(int*)((nint)block + 12) = 0;
@@ -568,10 +568,10 @@ internal partial class Module1 {
         *(int*)((nint)block + 12) = (int)((int)_Capacity * 4 + (nint)storage);
         return true;
     }
-    internal static unsafe uint GetAaMaxSize(std.VariableBlock* block) {
+    internal static unsafe uint GetVariableBlockMaxSize(std.VariableBlock* block) {
         return 1073741823u;
     }
-    internal static unsafe uint GetHjMaxSize(std.NativeRangeOps* allocator) {
+    internal static unsafe uint GetRangeOpsMaxSize(std.NativeRangeOps* allocator) {
         return 1073741823u;
     }
     internal static unsafe void SetVec3(Vector* vector, float x, float y, float z) {
@@ -595,7 +595,7 @@ internal partial class Module1 {
     internal static unsafe bool TryGetConfigValue(ConfigFile* config, sbyte* pszKey, sbyte* pszValue) {
         strlwr(pszKey);
         uint index = 0u;
-        if (0u < GetFtCount((std.ObjectRef*)config)) {
+        if (0u < GetStringCount((std.ObjectRef*)config)) {
             int offset = 0;
             do {
                 uint keys = (uint)(*(int*)((nint)config + 4));
@@ -612,7 +612,7 @@ internal partial class Module1 {
                 }
                 index = index + 1u;
                 offset = offset + 28;
-            } while (index < GetFtCount((std.ObjectRef*)config));
+            } while (index < GetStringCount((std.ObjectRef*)config));
         }
         return false;
     }

@@ -182,7 +182,7 @@ internal partial class Module1
     internal static unsafe void ClearFrames(std.FrameVector* frames)
     {
         delete((void*)*(int*)((byte*)frames + 4));
-        ResetFt((std.ObjectRef*)frames);
+        ResetStringList((std.ObjectRef*)frames);
     }
 
     internal static unsafe Matrix* CopyMatrix(Matrix* target, Matrix* source)
@@ -203,8 +203,8 @@ internal partial class Module1
     {
         std.ObjectRef* keys = (std.ObjectRef*)config;
         std.ObjectRef* values = (std.ObjectRef*)((byte*)config + 16);
-        ResetFt(keys);
-        ResetFt(values);
+        ResetStringList(keys);
+        ResetStringList(values);
         ConstructText((std.BufferHandle*)((byte*)config + 64), fileName);
         *((byte*)config + 92) = 0;
         string[] lines;
@@ -222,8 +222,8 @@ internal partial class Module1
         {
             if (pass == 1)
             {
-                AllocateFt(keys, count);
-                AllocateFt(values, count);
+                AllocateStringList(keys, count);
+                AllocateStringList(values, count);
             }
             foreach (string line in lines)
             {

@@ -15,8 +15,8 @@ unsafe public partial class PropertyHelper
 		std.ObjectRef* keys = (std.ObjectRef*)material.NativeMaterial;
 		std.ObjectRef* values = (std.ObjectRef*)((byte*)material.NativeMaterial + 16);
 		Module1.DeallocatePointers((std.NativeRangeOps*)currentVars, (std.StringPool**)currentVars->first, Module1.PointerCapacity(currentVars));
-		uint count = Module1.GetFtCount(keys);
-		Module1.AllocateAa(currentVars, count);
+		uint count = Module1.GetStringCount(keys);
+		Module1.AllocateVariableBlock(currentVars, count);
 		Properties.Properties.Clear();
 		for (uint i = 0; i < count; i++)
 		{

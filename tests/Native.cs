@@ -44,7 +44,7 @@ internal static unsafe class Native
     internal static std.ObjectRef* List(params string[] texts)
     {
         std.ObjectRef* list = (std.ObjectRef*)New(16);
-        Module1.AllocateFt(list, (uint)texts.Length);
+        Module1.AllocateStringList(list, (uint)texts.Length);
         foreach (string text in texts)
         {
             Module1.ConstructAt((std.RecordView*)list, (std.BufferHandle*)Field(list, 8), String(text));

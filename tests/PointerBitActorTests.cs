@@ -24,8 +24,8 @@ public unsafe class PointerBitActorTests
         Assert.Equal(3u, Module1.GetVectorSize(vector));
         Assert.Equal(4u, Module1.GetCapacity(vector));
         std.VectorIterator* begin = (std.VectorIterator*)New(8), end = (std.VectorIterator*)New(8);
-        Module1.MakeVectorRange(vector, begin);
-        Module1.MakeIteratorRange(vector, end);
+        Module1.BeginVectorIterator(vector, begin);
+        Module1.EndVectorIterator(vector, end);
         Assert.Equal(3, Module1.GetDistance(end, (std.VectorConstIterator*)begin));
     }
 
@@ -33,7 +33,7 @@ public unsafe class PointerBitActorTests
     public void SlotListsCountTheirSlotsAndCapacity()
     {
         std.VariableBlock* block = (std.VariableBlock*)New(16);
-        Assert.True(Module1.AllocateAa(block, 4));
+        Assert.True(Module1.AllocateVariableBlock(block, 4));
         int* value = (int*)New(4);
         *value = 0x1234;
         block->last = (int)Module1.FillPointerRange(block, (std.StringPool**)block->first, 2, (std.StringPool**)value);
@@ -45,7 +45,7 @@ public unsafe class PointerBitActorTests
         Module1.BeginPointerIterator(block, begin);
         Module1.EndPointerIterator(block, end);
         Assert.Equal(2, Module1.PointerDistance(end, (std.SlotConstIterator*)begin));
-        Assert.Throws<InvalidOperationException>(() => Module1.AllocateAa(block, 1073741824u));
+        Assert.Throws<InvalidOperationException>(() => Module1.AllocateVariableBlock(block, 1073741824u));
     }
 
     [Fact]

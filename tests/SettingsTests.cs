@@ -45,7 +45,7 @@ public unsafe class SettingsTests
     {
         ConfigFile* config = (ConfigFile*)New(96);
         Assert.False(Module1.LoadConfigFile(config, Text(Path.Combine(Path.GetTempPath(), "no such.mat"))));
-        Assert.Equal(0u, Module1.GetFtCount((std.ObjectRef*)config));
+        Assert.Equal(0u, Module1.GetStringCount((std.ObjectRef*)config));
         Assert.False(Module1.IsConfigFlagSet(config));
         Assert.False(Module1.TryGetConfigValue(config, Text("shader"), (sbyte*)New(8)));
     }

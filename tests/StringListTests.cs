@@ -8,7 +8,7 @@ public unsafe class StringListTests
     public void ListsHoldCopyFillSwapPopAndClearStrings()
     {
         std.ObjectRef* list = List("short", LongA);
-        Assert.Equal(2u, Module1.GetFtCount(list));
+        Assert.Equal(2u, Module1.GetStringCount(list));
         Assert.Equal(3u, Module1.GetCapacity((std.ObjectRef*)Range(28, 2, 3)));
         Assert.Equal(LongA, At(list, 1));
         std.StringIterator* begin = (std.StringIterator*)New(8), end = (std.StringIterator*)New(8);
@@ -31,9 +31,9 @@ public unsafe class StringListTests
         Assert.Equal("short", At(other, 1));
 
         Module1.PopBack(other);
-        Assert.Equal(1u, Module1.GetFtCount(other));
+        Assert.Equal(1u, Module1.GetStringCount(other));
         Module1.ClearAndFree(other);
-        Assert.Equal(0u, Module1.GetFtCount(other));
+        Assert.Equal(0u, Module1.GetStringCount(other));
         Assert.Equal(0, Field(other, 12));
     }
 
@@ -61,7 +61,7 @@ public unsafe class StringListTests
         Module1.EndIterator(list, end);
         Module1.BeginIterator(other, (std.StringIterator*)begin);
         Assert.Throws<ArgumentException>(() => Module1.IteratorDistance(end, begin));
-        Exception error = Assert.Throws<InvalidOperationException>(() => Module1.AllocateFt(list, 153391690u));
+        Exception error = Assert.Throws<InvalidOperationException>(() => Module1.AllocateStringList(list, 153391690u));
         Assert.Equal("vector<T> too long", error.Message);
     }
 
