@@ -64,7 +64,7 @@ internal partial class Module1 {
     internal static unsafe bool IsEmpty(std.ObjectRef* list) {
         int empty;
         uint first = (uint)(*(int*)((nint)list + 4));
-        if (first == 0u || (*(int*)((nint)list + 8) - (int)first) / 28 == 0) {
+        if (first == 0u || (*(int*)((nint)list + 8) - (int)first) / BufferHandleSize == 0) {
             empty = 1;
         } else {
             empty = 0;
@@ -149,7 +149,7 @@ internal partial class Module1 {
         if ((nint)_First != (nint)_Last) {
             do {
                 DestroyBuffer(_First);
-                _First = (std.BufferHandle*)((nint)_First + 28);
+                _First = (std.BufferHandle*)((nint)_First + BufferHandleSize);
             } while ((nint)_First != (nint)_Last);
         }
     }
@@ -445,7 +445,7 @@ internal partial class Module1 {
             if ((nint)current != (nint)end) {
                 do {
                     DestroyBuffer(current);
-                    current = (std.BufferHandle*)((nint)current + 28);
+                    current = (std.BufferHandle*)((nint)current + BufferHandleSize);
                 } while ((nint)current != (nint)end);
             }
             delete((void*)*(int*)((nint)list + 4));
@@ -459,7 +459,7 @@ internal partial class Module1 {
         if ((nint)_First != (nint)_Last) {
             do {
                 DestroyBuffer(current);
-                current = (std.BufferHandle*)((nint)current + 28);
+                current = (std.BufferHandle*)((nint)current + BufferHandleSize);
             } while ((nint)current != (nint)_Last);
         }
     }
@@ -468,7 +468,7 @@ internal partial class Module1 {
         if ((nint)_First != (nint)_Last) {
             do {
                 DestroyBuffer(current);
-                current = (std.BufferHandle*)((nint)current + 28);
+                current = (std.BufferHandle*)((nint)current + BufferHandleSize);
             } while ((nint)current != (nint)_Last);
         }
     }
@@ -505,7 +505,7 @@ internal partial class Module1 {
         std.BufferHandle* storage = AllocateRecords((std.RecordView*)list, _Capacity);
         *(int*)((nint)list + 4) = (int)storage;
         *(int*)((nint)list + 8) = (int)storage;
-        *(int*)((nint)list + 12) = (int)((int)_Capacity * 28 + (nint)storage);
+        *(int*)((nint)list + 12) = (int)((int)_Capacity * BufferHandleSize + (nint)storage);
         return true;
     }
     internal static unsafe uint GetStringListMaxSize(std.ObjectRef* list) {
@@ -520,10 +520,10 @@ internal partial class Module1 {
     }
     internal static unsafe std.BufferHandle* GetElementAt(std.ObjectRef* list, uint _Pos) {
         uint first = (uint)(*(int*)((nint)list + 4));
-        if (first == 0u || _Pos >= (uint)((*(int*)((nint)list + 8) - (int)first) / 28)) {
+        if (first == 0u || _Pos >= (uint)((*(int*)((nint)list + 8) - (int)first) / BufferHandleSize)) {
             _invalid_parameter_noinfo();
         }
-        return (std.BufferHandle*)((int)(_Pos * 28u) + *(int*)((nint)list + 4));
+        return (std.BufferHandle*)((int)(_Pos * (uint)BufferHandleSize) + *(int*)((nint)list + 4));
     }
     internal static unsafe uint GetStringCount(std.ObjectRef* list) {
         uint first = (uint)(*(int*)((nint)list + 4));
@@ -531,7 +531,7 @@ internal partial class Module1 {
         if (first == 0u) {
             count = 0;
         } else {
-            count = (*(int*)((nint)list + 8) - (int)first) / 28;
+            count = (*(int*)((nint)list + 8) - (int)first) / BufferHandleSize;
         }
         return (uint)count;
     }
@@ -599,19 +599,19 @@ internal partial class Module1 {
             int offset = 0;
             do {
                 uint keys = (uint)(*(int*)((nint)config + 4));
-                if (keys == 0u || index >= (uint)((*(int*)((nint)config + 8) - (int)keys) / 28)) {
+                if (keys == 0u || index >= (uint)((*(int*)((nint)config + 8) - (int)keys) / BufferHandleSize)) {
                     _invalid_parameter_noinfo();
                 }
                 if (BufferEquals((std.BufferHandle*)(*(int*)((nint)config + 4) + offset), pszKey)) {
                     uint values = (uint)(*(int*)((nint)config + 16 + 4));
-                    if (values == 0u || index >= (uint)((*(int*)((nint)config + 16 + 8) - (int)values) / 28)) {
+                    if (values == 0u || index >= (uint)((*(int*)((nint)config + 16 + 8) - (int)values) / BufferHandleSize)) {
                         _invalid_parameter_noinfo();
                     }
-                    AssignBufferText((std.BufferHandle*)((int)(index * 28u) + *(int*)((nint)config + 16 + 4)), pszValue);
+                    AssignBufferText((std.BufferHandle*)((int)(index * (uint)BufferHandleSize) + *(int*)((nint)config + 16 + 4)), pszValue);
                     return true;
                 }
                 index = index + 1u;
-                offset = offset + 28;
+                offset = offset + BufferHandleSize;
             } while (index < GetStringCount((std.ObjectRef*)config));
         }
         return false;
