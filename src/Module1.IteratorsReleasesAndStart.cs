@@ -360,10 +360,10 @@ using System.Windows.Forms;
             // An empty name gives the invariant culture, and false ignores the user's overrides.
             // Number and date formatting therefore does not depend on the machine's regional
             // settings.
-            System.Threading.Thread.CurrentThread.CurrentCulture = (new System.Globalization.CultureInfo("", false));
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("", false);
 
             // The command-line text is passed to the main form as a managed string.
-            StandaloneEditor.MainForm maninFrom = new StandaloneEditor.MainForm(new String(lpCmdLine));
+            new StandaloneEditor.MainForm(new String(lpCmdLine));
 
             return 0;
         }
@@ -832,7 +832,7 @@ using System.Windows.Forms;
             return (uint*)((int)(position * 4u) + *(int*)((byte*)buffer + 4));
         }
 
-        internal static unsafe void NoOpRange(std.VariableBlock* block, std.StringPool** first, std.StringPool** last)
+        internal static unsafe void NoopRange(std.VariableBlock* block, std.StringPool** first, std.StringPool** last)
         {
         }
 

@@ -62,14 +62,8 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEmpty(std.ObjectRef* list) {
-        int empty;
         uint first = (uint)(*(int*)((nint)list + 4));
-        if (first == 0u || (*(int*)((nint)list + 8) - (int)first) / BufferHandleSize == 0) {
-            empty = 1;
-        } else {
-            empty = 0;
-        }
-        return (byte)empty != 0;
+        return first == 0u || (*(int*)((nint)list + 8) - (int)first) / BufferHandleSize == 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.NativePairOps* AssignPairOps(std.NativePairOps* target, std.NativePairOps* source) {
@@ -416,9 +410,9 @@ internal partial class Module1 {
         return target;
     }
     internal static unsafe Vector* ScaleVector3(Vector* result, float Scale, Vector* V) {
-        *(float*)result = (float)((double)(*(float*)V) * (double)Scale);
-        *(float*)((nint)result + 4) = (float)((double)(*(float*)((nint)V + 4)) * (double)Scale);
-        *(float*)((nint)result + 8) = (float)((double)(*(float*)((nint)V + 8)) * (double)Scale);
+        *(float*)result = *(float*)V * Scale;
+        *(float*)((nint)result + 4) = *(float*)((nint)V + 4) * Scale;
+        *(float*)((nint)result + 8) = *(float*)((nint)V + 8) * Scale;
         return result;
     }
     internal static unsafe Vector* SetVector3(Vector* vector, float InX, float InY, float InZ) {
@@ -428,9 +422,9 @@ internal partial class Module1 {
         return vector;
     }
     internal static unsafe Vector* AddVector3(Vector* left, Vector* result, Vector* V) {
-        *(float*)result = (float)((double)(*(float*)V) + (double)(*(float*)left));
-        *(float*)((nint)result + 4) = (float)((double)(*(float*)((nint)V + 4)) + (double)(*(float*)((nint)left + 4)));
-        *(float*)((nint)result + 8) = (float)((double)(*(float*)((nint)V + 8)) + (double)(*(float*)((nint)left + 8)));
+        *(float*)result = *(float*)V + *(float*)left;
+        *(float*)((nint)result + 4) = *(float*)((nint)V + 4) + *(float*)((nint)left + 4);
+        *(float*)((nint)result + 8) = *(float*)((nint)V + 8) + *(float*)((nint)left + 8);
         return result;
     }
     internal static unsafe void ClearAndFreeAll(std.ObjectRef* list) {
