@@ -137,17 +137,17 @@ unsafe public partial class PropertyHelper
 {
 	public PropertyHelper()
 	{
-		bool errorMsg = false;
+		bool initialized = false;
 		// Allocates 16 bytes and sets the block's first, last and end fields to zero, giving an
 		// empty block.
-		std.VariableBlock* z = (std.VariableBlock*)Module1.@new(16u);
+		std.VariableBlock* storage = (std.VariableBlock*)Module1.@new(16u);
 		std.VariableBlock* block;
 		try 
 		{
-			if (z != null)
+			if (storage != null)
 			{
-				z->first = 0; z->last = 0; z->end = 0;
-				block = z;
+				storage->first = 0; storage->last = 0; storage->end = 0;
+				block = storage;
 			}
 			else
 			{
@@ -155,11 +155,11 @@ unsafe public partial class PropertyHelper
 			}
 			// Set only after the assignments succeed; if anything throws first, the finally block
 			// deletes the allocation instead.
-			errorMsg = true;
+			initialized = true;
 		}
 		finally
 		{
-			if (!errorMsg) Module1.delete((void*)z);
+			if (!initialized) Module1.delete(storage);
 		}
 		// Stays null when the allocation returned null.
 		currentVars = block;
